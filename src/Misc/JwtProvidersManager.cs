@@ -1,0 +1,6 @@
+namespace ZALVATIA.Auth.Shared.Misc
+{
+    class JwtProvidersManager
+    {
+    }
+}
