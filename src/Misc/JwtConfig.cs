@@ -5,7 +5,7 @@ namespace ZALVATIA.Auth.Shared.Misc
     /// <summary>
     /// No defaults are set, so the strings are null and the lifetimes are zero until configured.
     /// </summary>
-    public class JwtConfig : IJwtConfig
+    public class JwtConfig : IJwtConfig, IJwtConfiguration
     {
         public string Issuer { get; set; }
         public string Audience { get; set; }
