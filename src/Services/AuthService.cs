@@ -33,14 +33,14 @@ public class AuthService : IAuthService
     public async Task<IAuthCredential> Authenticate(IAuthCredential authentication)
     {
         var user = await LoadUser(authentication.Username, authentication.Password);
-        return user == null ? Refuse(authentication) : jwtService.GenerateTokens(jwtConfig, authentication, user);
+        return user == null ? JwtService.Refuse(authentication) : jwtService.GenerateTokens(jwtConfig, authentication, user);
     }
 
     public async Task<IAuthCredential> AuthenticateToApplication(IAuthCredential authentication)
     {
         var user = await LoadUser(authentication.Username, authentication.Password);
         var granted = user != null && user.Authorizations.Any(a => a.ApplicationCode == authentication.Application && a.Application!.Enabled);
-        return granted ? jwtService.GenerateTokens(jwtConfig, authentication, user!) : Refuse(authentication);
+        return granted ? jwtService.GenerateTokens(jwtConfig, authentication, user!) : JwtService.Refuse(authentication);
     }
 
     public async Task<IAuthCredential> ValidateLoginToken(string AuthLoginToken)
@@ -86,11 +86,5 @@ public class AuthService : IAuthService
     {
         var user = await LoadUser(userID);
         return user?.Authorizations.ToList<IAuthAuthorization>() ?? new List<IAuthAuthorization>();
-    }
-
-    private static IAuthCredential Refuse(IAuthCredential credential)
-    {
-        credential.JwtAccessToken = credential.JwtRefreshToken = string.Empty;
-        return credential;
     }
 }

@@ -47,8 +47,7 @@ public class JwtService : IJwtService
         var principal = Validate(credential.JwtRefreshToken, jwtConfig.Issuer, jwtConfig.Audience, jwtConfig.Secret);
         if (principal == null || !principal.HasClaim(c => c.Type == Refresh))
         {
-            credential.JwtAccessToken = credential.JwtRefreshToken = string.Empty;
-            return credential;
+            return Refuse(credential);
         }
         return Issue(jwtConfig, credential, principal.Claims.Where(c => !Registered.Contains(c.Type)).ToList());
     }
@@ -66,6 +65,15 @@ public class JwtService : IJwtService
     public bool IsTokenValid(string jwttoken)
     {
         return Validate(jwttoken, configuration.Issuer, configuration.Audience, configuration.Secret) != null;
+    }
+
+    /// <summary>
+    /// Empties both tokens of a credential that is refused.
+    /// </summary>
+    internal static IAuthCredential Refuse(IAuthCredential credential)
+    {
+        credential.JwtAccessToken = credential.JwtRefreshToken = string.Empty;
+        return credential;
     }
 
     private IAuthCredential Issue(IJwtConfig jwtConfig, IAuthCredential credential, List<Claim> claims)
