@@ -31,7 +31,7 @@ public class AuthJwtService : IAuthJwtService
     public IList<IAuthClaimBase> GetClaimsListFromJwt(string jwttoken)
     {
         return jwtService.GetJwtClaimsList(jwttoken).Result
-            .Select(c => (IAuthClaimBase)new AuthClaim { Key = c.Type, Value = c.Value }).ToList();
+            .Select(c => new AuthClaim { Key = c.Type, Value = c.Value }).ToList<IAuthClaimBase>();
     }
 
     public Task<IList<IAuthClaimBase>> GetClaimsListFromJwtAsync(string jwttoken) => Task.FromResult(GetClaimsListFromJwt(jwttoken));

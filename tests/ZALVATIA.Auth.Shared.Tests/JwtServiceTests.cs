@@ -1,5 +1,6 @@
 using ZALVATIA.Auth.Shared.Misc;
 using ZALVATIA.Auth.Shared.Models;
+using ZALVATIA.Auth.Shared.Models.Interfaces;
 using ZALVATIA.Auth.Shared.Services;
 
 namespace ZALVATIA.Auth.Shared.Tests;
@@ -18,8 +19,8 @@ public class JwtServiceTests
 
     private readonly JwtService jwt = new(Config());
 
-    private AuthCredential Issue(JwtConfig? config = null) =>
-        (AuthCredential)jwt.GenerateTokens(config ?? Config(), new AuthCredential { Application = "APP" }, User);
+    private IAuthCredential Issue(JwtConfig? config = null) =>
+        jwt.GenerateTokens(config ?? Config(), new AuthCredential { Application = "APP" }, User);
 
     [Fact]
     public void IssuedTokensCarryTheUserAndItsGrant()
