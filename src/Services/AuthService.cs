@@ -43,10 +43,10 @@ public class AuthService : IAuthService
         return granted ? jwtService.GenerateTokens(jwtConfig, authentication, user!) : JwtService.Refuse(authentication);
     }
 
-    public async Task<IAuthCredential> ValidateLoginToken(string AuthLoginToken)
+    public async Task<IAuthCredential> ValidateLoginToken(string loginToken)
     {
-        var credential = new AuthCredential { LoginToken = AuthLoginToken };
-        var token = Guid.TryParse(AuthLoginToken, out var id)
+        var credential = new AuthCredential { LoginToken = loginToken };
+        var token = Guid.TryParse(loginToken, out var id)
             ? await context.LoginTokens.FirstOrDefaultAsync(t => t.ID == id && t.Expiration > DateTime.Now)
             : null;
         var user = token == null ? null : await LoadUser(token.UserID.ToString());

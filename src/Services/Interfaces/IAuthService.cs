@@ -16,7 +16,7 @@ namespace ZALVATIA.Auth.Shared.Services.Interfaces
         /// <summary>
         /// Exchanges a one-time login token for a credential.
         /// </summary>
-        Task<IAuthCredential> ValidateLoginToken(string AuthLoginToken);
+        Task<IAuthCredential> ValidateLoginToken(string loginToken);
         Task<IAuthCredential> RefreshAuthentication(IAuthCredential authentication);
         /// <summary>
         /// Returns null when no user matches.
